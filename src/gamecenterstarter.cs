@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class gamecenterstarter : MonoBehaviour {
+
+	void Awake () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class quitbutton : MonoBehaviour {
+
+    void OnPress(bool isDown)
+    {
+        Application.Quit();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class sanitycheck : MonoBehaviour {
+
+    void Start()
+    {
+    }
+
+	
+	void Update () {
+	
+	}
+}
