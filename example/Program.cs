@@ -124,11 +124,12 @@ public static class Host
 			else if ((o is UISprite || o is UIImageButton) && ((Behaviour)o).enabled) Console.WriteLine((o is UISprite ? "sprite " : "button ") + ((Component)o).gameObject.name);
 			else if (o is GUIText text && text.enabled) Console.WriteLine("text " + text.gameObject.name + ": " + text.text);
 		}
-		Transform player = GameObject.Find("Player").transform;
+		Transform player = GameObject.Find("Player").transform, expander = GameObject.Find("expander").transform;
 		AudioObject music = AudioController.GetCurrentMusic();
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-			"player x {0:F1} z {1:F1} yscale {2:F2} | lives {3} | score {4} | multi {5} | speed {6} | music {7:F2} | follow {8:F1}",
+			"player x {0:F1} z {1:F1} yscale {2:F2} | lives {3} | score {4} | multi {5} | speed {6} | music {7:F2} | follow {8:F1} | expander x {9:F2} width {10:F2}",
 			player.position.x, player.position.z, player.localScale.y, points.lifecount, (int)points.score, points.multiplier,
-			MoveBackground.scrollspeed, music == null ? 0 : music.GetComponent<AudioSource>().volume, cameraFollow.camdistance));
+			MoveBackground.scrollspeed, music == null ? 0 : music.GetComponent<AudioSource>().volume, cameraFollow.camdistance,
+			expander.position.x, expander.localScale.x));
 	}
 }

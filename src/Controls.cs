@@ -37,6 +37,7 @@ public class Controls : MonoBehaviour
     void Awake()
     {
         touchControl.Instance.JumpUp += new touchControl.OnPlayerJump(JumpUp);
+        jumpbutton.Instance.JumpUp += new jumpbutton.OnPlayerJump(JumpUp);
 
     }
 

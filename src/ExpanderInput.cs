@@ -165,6 +165,21 @@ public class ExpanderInput : MonoBehaviour
 
     private void UpdateInput()
     {
+        foreach (Touch touch in Input.touches)
+        {
+            if (touch.phase == TouchPhase.Began)
+            {
+                HandlePress(touch.position, touch.fingerId);
+            }
+            else if (touch.phase == TouchPhase.Moved)
+            {
+                HandleDrag(touch.position, touch.fingerId);
+            }
+            else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+            {
+                HandleRelease(touch.fingerId);
+            }
+        }
     }
 
     private void UpdateCube()
