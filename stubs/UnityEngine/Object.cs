@@ -15,7 +15,29 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			Object copy = Copy(original);
+			Engine.Activated(Owner(copy));
+			return copy;
+		}
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object copy = Copy(original);
+			Owner(copy).transform.position = position;
+			Owner(copy).transform.rotation = rotation;
+			Engine.Activated(Owner(copy));
+			return copy;
+		}
+
+		static GameObject Owner(Object o)
+		{
+			return o as GameObject ?? ((Component)o).gameObject;
+		}
+
+		/// <summary>Copies the object with its children and components; references inside the copy point into the copy.</summary>
+		static Object Copy(Object original)
+		{
+			GameObject source = Owner(original);
 			var copies = new Dictionary<Object, Object>();
 			GameObject copy = Clone(source, null, copies);
 			foreach (var pair in copies)
@@ -27,17 +49,7 @@ namespace UnityEngine
 							f.SetValue(pair.Value, value is Object o && copies.TryGetValue(o, out Object mapped) ? mapped : value);
 						}
 			copy.name = source.name + "(Clone)";
-			Engine.Activated(copy);
 			return copies[original];
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Instantiate(original);
-			Transform t = copy is GameObject g ? g.transform : ((Component)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
 		}
 
 		static GameObject Clone(GameObject source, Transform parent, Dictionary<Object, Object> copies)
@@ -64,7 +76,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			Engine.kept.Add((obj as GameObject) ?? ((Component)obj).gameObject);
+			Engine.kept.Add(Owner(obj));
 		}
 
 		public static Object[] FindObjectsOfType(Type type)
