@@ -141,8 +141,8 @@ public class BlockTouch : MonoBehaviour {
             shake_intensity -= shake_decay;
             if (shake_intensity < 0)
             {
-                cam.localPosition = new Vector3(0f, 0f, 0f);
-                cam.localRotation = new Quaternion(0, 0, 0, 0);
+                cam.localPosition = originPosition;
+                cam.localRotation = originRotation;
             }
         }
     }

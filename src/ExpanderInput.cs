@@ -85,7 +85,7 @@ public class ExpanderInput : MonoBehaviour
 
     private EdgeInfo GetEdgeForPosition(float inputPosition)
     {
-        if (inputPosition < 0.5f)
+        if (inputPosition < (inputRelativeToCube ? 0f : 0.5f))
         {
             return m_leftEdge;
         }
@@ -140,7 +140,7 @@ public class ExpanderInput : MonoBehaviour
             if (m_size < 0)
             {
                 // We moved backwards. You know what that means.
-                m_moveDelta = m_size * edge.direction;
+                m_moveDelta += m_size * edge.direction;
                 m_size = 0;
             }
             else if (m_size > maxSize)

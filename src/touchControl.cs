@@ -558,7 +558,7 @@ public class touchControl : MonoBehaviour
                     }
                     else
                     {
-                        JumpEnded(touch.fingerId);
+                        ScrollEnded(touch.fingerId, touch.position);
                     }
                 }
             }

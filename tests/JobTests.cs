@@ -111,6 +111,9 @@ public class JobTests : GameTest
 		Assert.Equal(lives - 1, points.lifecount);
 		Assert.NotEqual(Vector3.zero, Find("Main Camera").transform.localPosition);
 		Assert.Equal(0.5f, Find("rolle").renderer.material.color.a);
+		Run("wait 2.5");
+		Assert.Equal(Vector3.zero, Find("Main Camera").transform.localPosition);
+		Assert.Equal(1f, Find("Main Camera").transform.localRotation.w);
 	}
 
 	[Fact]
@@ -319,6 +322,12 @@ public class JobTests : GameTest
 		Run("touch 2 began 600 100", "wait 0.05", "touch 2 moved 280 100", "wait 0.05");
 		Assert.Equal(1f, cube.localScale.x);
 		Assert.Equal(0.1f - 0.2f - 0.2f, cube.position.x, 3);
+		// Measured from the cube, a press just right of its centre takes the right edge.
+		Run("touch 2 ended 280 100", "wait 0.05");
+		Find("expander").GetComponent<ExpanderInput>().inputRelativeToCube = true;
+		float x = Camera.main.WorldToScreenPoint(cube.position).x;
+		Run("touch 3 began " + (x + 10) + " 240", "wait 0.05", "touch 3 moved " + (x + 100) + " 240", "wait 0.05");
+		Assert.True(cube.localScale.x > 2f);
 	}
 
 	[Fact]
