@@ -148,12 +148,6 @@ public static class Scene
 		GameObject aboutBack = With<UIImageButton>("about_back", panel.transform, false).gameObject;
 		aboutBack.AddComponent<aboutbuttonbg>();
 		UILabel backLabel = Label("about_back_label", aboutBack.transform, "back");
-		var about = new Dictionary<string, object>
-		{
-			["label1"] = aboutText.gameObject, ["label2"] = aboutHowto.gameObject, ["background"] = aboutBackground, ["backbutton"] = aboutBack,
-		};
-		Wire(aboutBack.GetComponent<aboutbuttonbg>(), about);
-		Wire(aboutHowto.GetComponent<aboutShowHowto>(), about);
 
 		GameObject close = With<UIImageButton>("highscore_close", panel.transform, false).gameObject;
 		GameObject external = With<UIImageButton>("highscore_external", panel.transform, false).gameObject;
@@ -162,6 +156,7 @@ public static class Scene
 		scrollpanel.clipRange = new Vector4(0f, 97.6f, 799.12f, 343.2f);
 		var shared = new Dictionary<string, object>
 		{
+			["label1"] = aboutText.gameObject, ["label2"] = aboutHowto.gameObject, ["background"] = aboutBackground, ["backbutton"] = aboutBack,
 			["menu_play"] = items[0], ["menu_gamecenter"] = items[1], ["menu_achievements"] = items[2], ["menu_about"] = items[3],
 			["highscore_bg"] = With<UISprite>("highscore_bg", panel.transform, false).gameObject,
 			["highscore_label"] = Label("highscore_label", panel.transform, "1.\n2.\n3.\n4.\n5.\n6.\n7.\n8.\n9.\n10.", false).gameObject,
