@@ -136,8 +136,7 @@ public class BlockTouch : MonoBehaviour {
         if (shake_intensity > 0)
         {
             cam.localPosition = originPosition + Random.insideUnitSphere * shake_intensity;
-            Quaternion r1 = new Quaternion(originRotation.x + Random.Range(-shake_intensity, shake_intensity) * .2f, originRotation.y + Random.Range(-shake_intensity, shake_intensity) * .2f, originRotation.z + Random.Range(-shake_intensity, shake_intensity) * .2f, originRotation.w + Random.Range(-shake_intensity, shake_intensity) * .2f);
-            cam.localRotation = r1;
+            cam.localRotation = new Quaternion(originRotation.x + Random.Range(-shake_intensity, shake_intensity) * .2f, originRotation.y + Random.Range(-shake_intensity, shake_intensity) * .2f, originRotation.z + Random.Range(-shake_intensity, shake_intensity) * .2f, originRotation.w + Random.Range(-shake_intensity, shake_intensity) * .2f);
             shake_intensity -= shake_decay;
             if (shake_intensity < 0)
             {

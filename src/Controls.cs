@@ -27,7 +27,7 @@ public class Controls : MonoBehaviour
     public UIScrollBar scrollbar;
     public GameObject rolle;
 
-    private bool upOrDown;
+    private bool jumpHeld;
 
     public Controls()
     {
@@ -53,12 +53,12 @@ public class Controls : MonoBehaviour
         if (isDown == true)
         {
             handleJumpUp();
-            upOrDown = true;
+            jumpHeld = true;
         }
         else if (isDown == false)
         {
             handleJumpDown();
-            upOrDown = false;
+            jumpHeld = false;
         }
     }
 
@@ -136,7 +136,7 @@ public class Controls : MonoBehaviour
             }
         }
 
-        if (upOrDown == true)
+        if (jumpHeld == true)
         {
             handleJumpUp();
         }

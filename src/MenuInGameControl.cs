@@ -106,9 +106,8 @@ public class MenuInGameControl : MonoBehaviour
     {
         // destroy all speed ups
         Object[] objs = GameObject.FindObjectsOfType(typeof(GameObject));
-        foreach (object o in objs)
+        foreach (GameObject g in objs)
         {
-            GameObject g = (GameObject)o;
             if (g.name.Equals("SpeedUp(Clone)"))
             {
                 Destroy(g);

@@ -19,7 +19,7 @@ public class coinrotate : MonoBehaviour {
 	/// Starts after the 0.5 second z slide has ended. It then moves the coin to twice its height,
 	/// so y 1.5 goes to 3 and y 0 stays at 0.
 	/// </summary>
-	IEnumerator destroyme(){
+	IEnumerator riseAfterSlide(){
 		yield return new WaitForSeconds(0.5f);
 		Vector3 pos = transform.position;
 		pos.y *= 2;
@@ -38,7 +38,7 @@ public class coinrotate : MonoBehaviour {
 				
 		iTween.MoveTo(gameObject, targetpoint, 0.5f);
 		
-		StartCoroutine(destroyme());
+		StartCoroutine(riseAfterSlide());
 		
 		AchievementsManager.Instance.addMultiplier();
 		
