@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One short test for each job of shared/JOBS.md, in its order.</summary>
-public class JobTests : GameTest
+/// <summary>One short test for each thing the game offers, in the order of play.</summary>
+public class PlayTests : GameTest
 {
 	[Fact]
 	public void Start_ComesUpInTheMenuWithTheBarsSlidingApart()
