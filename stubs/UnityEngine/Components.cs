@@ -61,9 +61,8 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit { distance = float.PositiveInfinity };
-			foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
+			foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)))
 			{
-				var c = (Collider)o;
 				if (c.enabled && (layerMask & 1 << c.gameObject.layer) != 0 && c.Raycast(ray, out float d) && d <= maxDistance && d < hitInfo.distance)
 					hitInfo = new RaycastHit { collider = c, distance = d };
 			}
@@ -80,8 +79,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (Object o in FindObjectsOfType(typeof(Camera)))
-					if (((Camera)o).enabled) return (Camera)o;
+				foreach (Camera camera in FindObjectsOfType(typeof(Camera)))
+					if (camera.enabled) return camera;
 				return null;
 			}
 		}
